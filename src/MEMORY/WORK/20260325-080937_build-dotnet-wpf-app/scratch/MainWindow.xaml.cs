@@ -160,7 +160,7 @@ namespace CrapsProject
                 btn_rollDice.IsEnabled = false;
                 btn_playAgain.IsEnabled = true;
             }
-            if (endGame == false && !(lifeSavings > 0))
+            if (endGame && !(lifeSavings > 0))
             {
                 youFail();
             }
