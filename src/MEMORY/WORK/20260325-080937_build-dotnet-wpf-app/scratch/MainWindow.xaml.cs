@@ -105,6 +105,10 @@ namespace CrapsProject
             houseWins = 0;
             totalGames = 0;
             winPercentage = 0;
+            pointValue = 0;
+            hasPoint = false;
+            tb_point.Text = "";
+            btn_rollDice.IsEnabled = false;
             btn_placeBet.IsEnabled = true;
             mu_Game1.IsEnabled = true;
         }
