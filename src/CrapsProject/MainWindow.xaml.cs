@@ -95,7 +95,7 @@ namespace CrapsProject
             } // end catch
         }
 
-        private void mu_Game1_Click(object sender, RoutedEventArgs e)
+        private void mu_NewGame_Click(object sender, RoutedEventArgs e)
         {
             LifeSavingsDialogBox.Visibility = Visibility.Visible;
             tb_playerWins.Text = "";
@@ -110,7 +110,7 @@ namespace CrapsProject
             tb_point.Text = "";
             btn_rollDice.IsEnabled = false;
             btn_placeBet.IsEnabled = true;
-            mu_Game1.IsEnabled = true;
+            mu_NewGame.IsEnabled = true;
         }
 
         private void confirmationbutton_Click(object sender, RoutedEventArgs e)
@@ -261,7 +261,7 @@ namespace CrapsProject
                 btn_placeBet.IsEnabled = false;
                 btn_playAgain.IsEnabled = false;
                 btn_rollDice.IsEnabled = false;
-                mu_Game1.IsEnabled = true;
+                mu_NewGame.IsEnabled = true;
             }
         }
 
