@@ -269,7 +269,7 @@ namespace CrapsProject
         private void calcWinPercent()
         {
             totalGames++;
-            winPercentage = (float)playerWins / (float)totalGames;
+            winPercentage = (float)playerWins / totalGames;
             winPercentage = winPercentage * 100;
             tb_winPercent.Text = winPercentage.ToString();
         }
